@@ -124,14 +124,14 @@ public class mouse : MonoBehaviour
         // checks.
         if (collision.gameObject.name == "Final")
         {
-            StartCoroutine(delayWin(1.5f));
+            StartCoroutine(delayWin(delayEnd));
 
 
         }
 
         if (collision.gameObject.name == "Wall")
         {
-            StartCoroutine(delayAfterCollision(1f));          
+            StartCoroutine(delayAfterCollision(delayDeath));          
 
         }      
 

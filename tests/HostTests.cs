@@ -30,7 +30,7 @@ public class HostTests
     [Fact]
     public void PlayAgainInFimLoadsMenu()
     {
-        var lines = Play("press startGame\nhit Final\nwait 1.5\nhit Final\nwait 1.5\npress inicioGame");
+        var lines = Play("press startGame\nhit Final\nwait 2\nhit Final\nwait 2\npress inicioGame");
         Assert.Equal("Fim | cursor shown", lines[7]);
         Assert.Equal("Menu | cursor shown", lines[9]);
     }
@@ -46,16 +46,16 @@ public class HostTests
     [Fact]
     public void WallLosesAndReloadsLevel()
     {
-        var lines = Play("press startGame\nclick\nhit Box\nmove 100 200\nhit Wall\nwait 0.875");
+        var lines = Play("press startGame\nclick\nhit Box\nmove 100 200\nhit Wall\nwait 1.25\nwait 0.125");
         Assert.EndsWith("(1.00, 2.00) | startText \"\" | timerText \"Tempo: 0.38\" hidden | deadText \"\"", lines[5]);
-        Assert.EndsWith("(1.00, 2.00) hidden | startText \"\" | timerText \"Tempo: 0.38\" hidden | deadText \" Você perdeu!\" | Effect(Clone) (1.00, 2.00)", lines[7]);
-        Assert.StartsWith(Level1, lines[8]);
+        Assert.EndsWith("(1.00, 2.00) hidden | startText \"\" | timerText \"Tempo: 0.38\" hidden | deadText \" Você perdeu!\" | Effect(Clone) (1.00, 2.00)", lines[8]);
+        Assert.StartsWith(Level1, lines[9]);
     }
 
     [Fact]
     public void FinalShowsTimeAndLoadsNextLevel()
     {
-        var lines = Play("press startGame\nclick\nmove 250 150\nwait 0.375\nhit Final\nmove 100 100\nwait 1.125\nwait 0.125");
+        var lines = Play("press startGame\nclick\nmove 250 150\nwait 0.375\nhit Final\nmove 100 100\nwait 1.625\nwait 0.125");
         Assert.EndsWith("(2.50, 1.50) | startText \"\" | timerText \"Tempo: 0.62\" hidden | deadText \"Seu Tempo Record: 0.62\"", lines[8]);
         Assert.StartsWith("Level1", lines[9]);
         Assert.StartsWith("Level2", lines[10]);
