@@ -46,7 +46,7 @@ public class mouse : MonoBehaviour
             Vector2 mousePosition = Input.mousePosition;
             // ScreenToWorldPoint uses the main camera's z, so the ball keeps moving in the camera
             // plane.
-            Vector2 realPosition = Camera.main.ScreenToWorldPoint(new Vector2(mousePosition.x, mousePosition.y));
+            Vector2 realPosition = Camera.main.ScreenToWorldPoint(mousePosition);
             transform.position = realPosition;
 
             //controla o cronometro e mostra ele durante o jogo
@@ -118,7 +118,7 @@ public class mouse : MonoBehaviour
     private void OnCollisionEnter2D(Collision2D collision)
     {
         // The timer text is hidden on any collision, not only on walls or the finish.
-        timerText.GetComponent<Text>().enabled = false;
+        timerText.enabled = false;
 
         // Only the object names "Final" and "Wall" count, so renaming them in a scene breaks the
         // checks.
