@@ -63,7 +63,7 @@ public class mouse : MonoBehaviour
     // delay para caso o mouse colida com a parede, mostrando a mensagem de dead, add um efeito e reinicia o jogo.
     private IEnumerator delayAfterCollision(float time)
     {
-        UnityEngine.Debug.Log("Mouse colidiu com a parede");
+        Debug.Log("Mouse colidiu com a parede");
 
         deadText.text = " Você perdeu!";
 
@@ -90,7 +90,7 @@ public class mouse : MonoBehaviour
     // testa o delay para caso o level tenha sido passado, ganhando o jogo logo após e indo ao proximo level.
     private IEnumerator delayWin(float time)
     {
-        UnityEngine.Debug.Log("Fim do Level");
+        Debug.Log("Fim do Level");
         deadText.text = "Seu Tempo Record: " + score.ToString("F");
 
         // finalizar o jogo para ir a outro level
@@ -105,7 +105,7 @@ public class mouse : MonoBehaviour
     //testa se o mouse foi precionado para começar o jogo
     private void OnMouseDown()
     {
-        UnityEngine.Debug.Log("Começou o Game");
+        Debug.Log("Começou o Game");
         startText.text = string.Empty;
         deadText.text = string.Empty;
         timerText.text = string.Empty;
